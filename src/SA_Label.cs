@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Every child TextMesh shows the same text; the getter reads only the first one found.
+/// </summary>
+public class SA_Label : MonoBehaviour
+{
+	public string text {
+		get {
+			TextMesh textMesh = gameObject.GetComponentInChildren<TextMesh>() as TextMesh;
+			return textMesh.text;
+		}
+		set {
+			TextMesh[] textMeshArray = gameObject.GetComponentsInChildren<TextMesh>() as TextMesh[];
+			foreach (TextMesh textMesh in textMeshArray) {
+				textMesh.text = value;
+			}
+		}
+	}
+}
