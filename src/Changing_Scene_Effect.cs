@@ -39,6 +39,10 @@ public class Changing_Scene_Effect : MonoBehaviour {
 		{
 			for(int i=0; i<size; i++)
 			{	
+				// A tile that has already faded is done: clamping it again would reset the speed
+				// every frame and hold the tiles after it.
+				if(tks[i].color.a <= 0.0f)
+					continue;
 				tks[i].color = new Color(1.0f, 1.0f, 1.0f, tks[i].color.a-alphaSpeed*Time.deltaTime);
 				if(tks[i].color.a < 0.0f)
 				{
@@ -70,6 +74,8 @@ public class Changing_Scene_Effect : MonoBehaviour {
 		{
 			for(int i=0; i<size; i++)
 			{
+				if(tks[i].color.a >= 1.0f)
+					continue;
 				tks[i].color = new Color(1.0f, 1.0f, 1.0f, tks[i].color.a+alphaSpeed*Time.deltaTime);
 				if(tks[i].color.a > 1.0f)
 				{
