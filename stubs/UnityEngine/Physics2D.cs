@@ -94,7 +94,7 @@ namespace UnityEngine
 		static Vector2 Half(BoxCollider2D c)
 		{
 			Vector3 s = c.transform.lossyScale;
-			return new Vector2(c.size.x * System.Math.Abs(s.x) / 2f, c.size.y * System.Math.Abs(s.y) / 2f);
+			return new Vector2(System.Math.Abs(c.size.x * s.x) / 2f, System.Math.Abs(c.size.y * s.y) / 2f);
 		}
 	}
 }
