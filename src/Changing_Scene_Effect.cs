@@ -40,11 +40,11 @@ public class Changing_Scene_Effect : MonoBehaviour {
 			for(int i=0; i<size; i++)
 			{	
 				// A tile that has already faded is done: clamping it again would reset the speed
-				// every frame and hold the tiles after it.
+				// every frame and hold the tiles after it. Reaching the limit exactly finishes it.
 				if(tks[i].color.a <= 0.0f)
 					continue;
 				tks[i].color = new Color(1.0f, 1.0f, 1.0f, tks[i].color.a-alphaSpeed*Time.deltaTime);
-				if(tks[i].color.a < 0.0f)
+				if(tks[i].color.a <= 0.0f)
 				{
 					tks[i].color = new Color(1.0f, 1.0f, 1.0f, 0.0f);
 					// Resetting here means tiles later in this same loop step at zero speed this
@@ -77,7 +77,7 @@ public class Changing_Scene_Effect : MonoBehaviour {
 				if(tks[i].color.a >= 1.0f)
 					continue;
 				tks[i].color = new Color(1.0f, 1.0f, 1.0f, tks[i].color.a+alphaSpeed*Time.deltaTime);
-				if(tks[i].color.a > 1.0f)
+				if(tks[i].color.a >= 1.0f)
 				{
 					tks[i].color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 					alphaSpeed = 0.0f;
