@@ -21,21 +21,19 @@ public static class Player {
 	/// Words: --seed N, tap, right:S, left:S, both:S, none:S (hold for S seconds), esc.
 	/// </summary>
 	public static void Run(string[] args, TextWriter output){
-		Queue<Touch[]> touchScript = new Queue<Touch[]>();
-		Queue<bool> escScript = new Queue<bool>();
+		Queue<(Touch[] touches, bool esc)> script = new Queue<(Touch[] touches, bool esc)>();
 		for(int i = 0 ; i < args.Length ; i++){
 			string[] word = args[i].Split(':');
 			if(word[0] == "--seed"){
 				UnityEngine.Random.seed = int.Parse(args[++i], CultureInfo.InvariantCulture);
 			}else if(word[0] == "tap"){
-				Hold(touchScript, escScript, 0.1f, MIDDLE_X);
+				Hold(script, 0.1f, MIDDLE_X);
 			}else if(word[0] == "esc"){
-				touchScript.Enqueue(new Touch[0]);
-				escScript.Enqueue(true);
+				script.Enqueue((new Touch[0], true));
 			}else if(word.Length == 2 && new[]{"right", "left", "both", "none"}.Contains(word[0])){
 				float seconds = float.Parse(word[1], CultureInfo.InvariantCulture);
 				float[] xs = word[0] == "right" ? new[]{RIGHT_X} : word[0] == "left" ? new[]{LEFT_X} : word[0] == "both" ? new[]{LEFT_X, RIGHT_X} : new float[0];
-				Hold(touchScript, escScript, seconds, xs);
+				Hold(script, seconds, xs);
 			}else{
 				throw new ArgumentException("unknown script word: " + args[i]);
 			}
@@ -51,10 +49,11 @@ public static class Player {
 				if(!Scenes.HasScripts(sceneName))
 					return;
 			}
-			bool scripted = touchScript.Count > 0;
-			Input.touches = scripted ? touchScript.Dequeue() : new Touch[0];
+			bool scripted = script.Count > 0;
+			(Touch[] touches, bool esc) input = scripted ? script.Dequeue() : (new Touch[0], false);
+			Input.touches = input.touches;
 			Input.keysHeld.Clear();
-			if(scripted && escScript.Dequeue())
+			if(input.esc)
 				Input.keysHeld.Add(KeyCode.Escape);
 			if(!scripted)
 				idle++;
@@ -70,12 +69,11 @@ public static class Player {
 	/// Fingers down at the given x for the given time: they begin, hold, and end on the last frame.
 	/// No x at all holds no touch.
 	/// </summary>
-	static void Hold(Queue<Touch[]> touchScript, Queue<bool> escScript, float seconds, params float[] xs){
+	static void Hold(Queue<(Touch[] touches, bool esc)> script, float seconds, params float[] xs){
 		int frames = Math.Max(xs.Length == 0 ? 1 : 2, (int)Math.Round(seconds/FRAME));
 		for(int f = 0 ; f < frames ; f++){
 			TouchPhase phase = f == 0 ? TouchPhase.Began : f == frames-1 ? TouchPhase.Ended : TouchPhase.Stationary;
-			touchScript.Enqueue(xs.Select(x => new Touch{phase = phase, position = new Vector2(x, 400)}).ToArray());
-			escScript.Enqueue(false);
+			script.Enqueue((xs.Select(x => new Touch{phase = phase, position = new Vector2(x, 400)}).ToArray(), false));
 		}
 	}
 	
