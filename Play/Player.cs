@@ -59,7 +59,7 @@ public static class Player {
 				idle++;
 			
 			Engine.Step(FRAME);
-			if(frame % 30 == 0)
+			if(frame % 30 == 0 && Application.loadedLevelName == sceneName)
 				output.WriteLine(Status());
 		}
 		output.WriteLine("{0,6:F2}s  60 s after the script: stopped", Time.time);
