@@ -38,6 +38,7 @@ public class Enemy_Divider : MonoBehaviour {
 			cTransform.gameObject.layer = 9;
 			tks.scale = new Vector3(1f, tks.scale.y, 1f);
 			cBox.size = new Vector2(0.5f, cBox.size.y);
+			isAni = true;
 		}
 	}
 	

@@ -93,9 +93,8 @@ public class Enemy_Gear_Scale : MonoBehaviour {
 				mTransform.Rotate(new Vector3(0, 0, 360f*Time.deltaTime));
 				cTransform.Rotate(new Vector3(0, 0, 360f*Time.deltaTime));
 				cTks.scale -= new Vector3(1.5f*Time.deltaTime, 1.5f*Time.deltaTime, 0);
-				// The radius shrinks twice as fast as the sprite, so it can go negative before the
-				// scale check fires; the reset below sets it back to zero.
-				cCol.radius -= 3.0f*radiusOrigin*Time.deltaTime;
+				// The radius shrinks with the sprite; the reset below snaps both to zero.
+				cCol.radius -= 1.5f*radiusOrigin*Time.deltaTime;
 				if(cTks.scale.x < 0f) {
 					cTks.scale = new Vector3(0f, 0f, 1f);
 					cCol.radius = 0f;
