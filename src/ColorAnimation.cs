@@ -86,9 +86,9 @@ public class ColorAnimation : MonoBehaviour {
 	{
 		isAniTime = true;
 		
-		dest_R = ((float)R)/255.0f;
-		dest_G = ((float)G)/255.0f;
-		dest_B = ((float)B)/255.0f;
+		dest_R = R/255.0f;
+		dest_G = G/255.0f;
+		dest_B = B/255.0f;
 		
 		delta_R = dest_R - tks.color.r;
 		delta_G = dest_G - tks.color.g;

@@ -7,11 +7,11 @@ public class SA_Label : MonoBehaviour
 {
 	public string text {
 		get {
-			TextMesh textMesh = gameObject.GetComponentInChildren<TextMesh>() as TextMesh;
+			TextMesh textMesh = gameObject.GetComponentInChildren<TextMesh>();
 			return textMesh.text;
 		}
 		set {
-			TextMesh[] textMeshArray = gameObject.GetComponentsInChildren<TextMesh>() as TextMesh[];
+			TextMesh[] textMeshArray = gameObject.GetComponentsInChildren<TextMesh>();
 			foreach (TextMesh textMesh in textMeshArray) {
 				textMesh.text = value;
 			}
