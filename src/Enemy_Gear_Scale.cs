@@ -27,7 +27,7 @@ public class Enemy_Gear_Scale : MonoBehaviour {
 		delay = _delay;
 
 		if(_type == 0)
-			startDelay = 1.25f*(delay/1.0f);
+			startDelay = 1.25f*delay;
 		else
 			startDelay = 0f;
 

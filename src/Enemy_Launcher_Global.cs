@@ -32,7 +32,7 @@ public class Enemy_Launcher_Global : MonoBehaviour {
 		// speedY 2 gives 1.5 s.
 		speedY = 2f+(Random.Range(0, 11)*0.1f);
 		//미사일 사이즈 0.3인 arridRect때문에 3을 곱해준다
-		coolTime = 1f*((3f/speedY));
+		coolTime = 3f/speedY;
 
 		// Five lanes 3.5 apart, from x-7 to x+7 around the launcher's world x, at y 4.5 (top) and
 		// -4.5 (bottom).
