@@ -35,14 +35,14 @@ public class PhaseB : MonoBehaviour {
 	/// <summary>
 	/// Holds the wall variation picked in Init so EmptyOut can release the matching set of walls.
 	/// </summary>
-	int variation_of_type3;
+	int variation_of_type2;
 	/// <summary>
 	/// Shuffle bag of wall variations 1..4. Each one is drawn once before the bag refills, so two
 	/// draws in a row never match inside one cycle.
 	/// </summary>
-	System.Collections.Generic.List<int>mList3;
-	int variation_of_type10;
-	System.Collections.Generic.List<int>mList10;
+	System.Collections.Generic.List<int>mList2;
+	int variation_of_type8;
+	System.Collections.Generic.List<int>mList8;
 
 	/// <summary>
 	/// Z depths for the layers. Depth_1 (-6) sits nearest the camera and holds lasers, balls and
@@ -61,14 +61,14 @@ public class PhaseB : MonoBehaviour {
 	/// all four variations to choose from.
 	/// </summary>
 	void Awake(){
-		mList3 = new System.Collections.Generic.List<int>();
+		mList2 = new System.Collections.Generic.List<int>();
 		for(int i = 0 ; i < 4 ; i++){
-			mList3.Add(i+1);
+			mList2.Add(i+1);
 		}
 		
-		mList10 = new System.Collections.Generic.List<int>();
+		mList8 = new System.Collections.Generic.List<int>();
 		for(int i = 0 ; i < 4 ; i++){
-			mList10.Add(i+1);
+			mList8.Add(i+1);
 		}
 		
 		mTransform = transform;
@@ -108,17 +108,17 @@ public class PhaseB : MonoBehaviour {
 			//벽세우기 (세로)
 			case 2:
 					// Refill the bag once all four variations have been used.
-					if(mList3.Count == 0){
+					if(mList2.Count == 0){
 						for(int i = 0 ; i < 4 ; i++){
-							mList3.Add(i+1);
+							mList2.Add(i+1);
 						}	
 					}
-					variation_of_type3 = mList3[Random.Range(0,mList3.Count)];
+					variation_of_type2 = mList2[Random.Range(0,mList2.Count)];
 					// Remove drops the first matching value, and values are unique here, so the
 					// chosen variation is removed.
-					mList3.Remove(variation_of_type3);
+					mList2.Remove(variation_of_type2);
 					
-					switch(variation_of_type3){
+					switch(variation_of_type2){
 						case 1:
 							for(int i = 0 ; i < SCT_En_Wall.Length ; i++){
 								SCT_En_Wall[i].SetParent(mTransform);
@@ -219,16 +219,16 @@ public class PhaseB : MonoBehaviour {
 			//발사 기믹,아이템 달린 것
 			case 8:
 					// Same shuffle bag as type 2, but drawing the launcher variation.
-					if(mList10.Count == 0){
+					if(mList8.Count == 0){
 						for(int i = 0 ; i < 4 ; i++){
-							mList10.Add(i+1);
+							mList8.Add(i+1);
 						}
 					}
-					variation_of_type10 = mList10[Random.Range(0,mList10.Count)];
-					mList10.Remove(variation_of_type10);
+					variation_of_type8 = mList8[Random.Range(0,mList8.Count)];
+					mList8.Remove(variation_of_type8);
 					
 					SCT_En_Launcher_G.SetParent(mTransform);
-					SCT_En_Launcher_G.Init(new Vector3(0,0,Depth_3),variation_of_type10);
+					SCT_En_Launcher_G.Init(new Vector3(0,0,Depth_3),variation_of_type8);
 					break;
 			//지리는 회전벽 3개
 			case 9:
@@ -405,7 +405,7 @@ public class PhaseB : MonoBehaviour {
 			case 2:
 				// Uses the variation stored by the last Init. Calling this before any Init reads 0
 				// and releases nothing.
-				switch(variation_of_type3){
+				switch(variation_of_type2){
 					case 1:
 						for(int i = 0 ; i < SCT_En_Wall.Length ; i++){
 							SCT_En_Wall[i].SetParent(SleepingRoom);
